@@ -109,7 +109,7 @@ namespace NovelCollection
         {
             // The file sits in the process working directory, not beside the executable, so
             // launching from another directory reads and writes a different config.ini.
-            ini = new YyIni.YyIni(Environment.CurrentDirectory + @"\config.ini");
+            ini = new YyIni.YyIni(System.IO.Path.Combine(Environment.CurrentDirectory, "config.ini"));
             // Any failure while reading leaves the remaining fields at their initial values; the
             // getters then repair font name and size on first use.
             try
